@@ -19,11 +19,12 @@ namespace ComputerLesseeClient
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            ServerLog.GetPublicIPInvoke();
-
-            GlobalObject.ServerUrl = "http://server.example:50001";
-            GlobalObject.AutoUpadterUrl = string.Format("{0}/AutoUpdaterLesseeClient.xml", "http://server.example:50002");
+            // LESSEE_SERVER_URL and LESSEE_UPDATER_URL point a run at another server.
+            GlobalObject.ServerUrl = Environment.GetEnvironmentVariable("LESSEE_SERVER_URL") ?? "http://server.example:50001";
+            GlobalObject.AutoUpadterUrl = string.Format("{0}/AutoUpdaterLesseeClient.xml", Environment.GetEnvironmentVariable("LESSEE_UPDATER_URL") ?? "http://server.example:50002");
             GlobalObject.Token = "1";
+
+            ServerLog.GetPublicIPInvoke();
 
             try
             {

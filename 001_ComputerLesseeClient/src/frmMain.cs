@@ -1,3 +1,4 @@
+using CommonExtend;
 using AutoUpdaterDotNET;
 using ComputerLesseeClient.Agent.Response;
 using ComputerLesseeClient.Class;

@@ -29,7 +29,7 @@ namespace ComputerLesseeClient.Forms
             CertifyQueryResponse response = GlobalAgent.CertifyQuery();
             if(response.Code == 0 && response.Data != null && response.Data.Passed)
             {
-                GlobalObject.VIPType = VIPType.Ye;
+                GlobalObject.VIPType = VIPType.已实名;
                 UIMessageTipCommon.ShowOk("实名通过!");
                 this.DialogResult = System.Windows.Forms.DialogResult.Yes;
             }

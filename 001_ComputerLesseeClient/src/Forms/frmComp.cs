@@ -1,3 +1,4 @@
+using CommonExtend;
 using ComputerLesseeClient.Agent;
 using ComputerLesseeClient.Class;
 using Sunny.UI;

@@ -1,3 +1,4 @@
+using CommonExtend;
 using ComputerLesseeClient.Agent.Response;
 using ComputerLesseeClient.Class;
 using ComputerLesseeClient.CustomControl;
