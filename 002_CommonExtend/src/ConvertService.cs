@@ -8,7 +8,7 @@ namespace CommonExtend
     /// Static converters between CLR types, DbType values, SQL type names and loosely typed
     /// database values.
     /// </summary>
-    public class ConvertService
+    public static class ConvertService
     {
         /// <summary>
         /// 系统类型转换为DbType
@@ -91,7 +91,7 @@ namespace CommonExtend
         /// </summary>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public static bool ConvertToBool(object obj)
+        public static bool ConvertToBool(this object obj)
         {
             // Null and DBNull both give false rather than throwing.
             if (obj == DBNull.Value || obj == null)
@@ -143,7 +143,7 @@ namespace CommonExtend
         /// </summary>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public static int ConvertToInt(object obj)
+        public static int ConvertToInt(this object obj)
         {
             try
             {
