@@ -4,6 +4,7 @@
 // style-only properties (Style, colours, Symbol, Radius, ...) just hold their value.
 // This file: enums, controls, UIStyleManager and the grid column helpers. Forms.cs: the forms,
 // dialogs, tips and the wait window.
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -241,9 +242,28 @@ namespace Sunny.UI
             column.HeaderText = headerText;
             column.DataPropertyName = dataPropertyName;
             column.FillWeight = fillWeight;
-            column.ReadOnly = readOnly;
             Columns.Add(column);
+            if (readOnly)
+            {
+                readOnlyColumns.Add(column);
+            }
             return column;
+        }
+
+        // A read-only column marks its cells one by one, so that a page can open a single cell for
+        // editing with cell.ReadOnly = false (Mono keeps a cell of a read-only column read-only).
+        private readonly List<DataGridViewColumn> readOnlyColumns = new List<DataGridViewColumn>();
+
+        protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e)
+        {
+            for (int i = e.RowIndex; i < e.RowIndex + e.RowCount && i < Rows.Count; i++)
+            {
+                foreach (DataGridViewColumn column in readOnlyColumns)
+                {
+                    Rows[i].Cells[column.Index].ReadOnly = true;
+                }
+            }
+            base.OnRowsAdded(e);
         }
     }
 
