@@ -7,8 +7,9 @@ export MONO_IOMAP=all
 SERVER_URL="${LESSEE_SERVER_URL:-http://127.0.0.1:50001}"
 UPDATER_URL="${LESSEE_UPDATER_URL:-http://127.0.0.1:50002}"
 
-build() { # project, output
-    [ -f "$2" ] || dotnet build "$1" -nologo -v q
+build() { # project, output: an incremental build, so a changed source or seed is picked up
+    dotnet build "$1" -nologo -v q >/dev/null || dotnet build "$1" -nologo -v q
+    [ -f "$2" ]
 }
 
 case "$1" in

@@ -85,6 +85,7 @@ namespace ComputerLesseeClient.Forms
             {
                 cboSort.SelectedIndex = 0;
             }
+            _currentDataSort = cboSort.Text;
 
             //间隔
             cboInterval.DropDownStyle = ComboBoxStyle.DropDownList;
