@@ -18,6 +18,7 @@ namespace CommonExtend
         {
             public override Type BindToType(string assemblyName, string typeName)
             {
+                if (typeName == "System.Version" && assemblyName != null && assemblyName.StartsWith("mscorlib,", StringComparison.Ordinal)) return typeof(Version); // DataTable/DataSet write their RemotingVersion as a System.Version
                 if (assemblyName != null && typeName != null
                     && assemblyName.StartsWith("System.Data,", StringComparison.Ordinal)
                     && typeName.StartsWith("System.Data.", StringComparison.Ordinal))
