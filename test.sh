@@ -5,7 +5,9 @@ set -e
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build ComputerLessee.slnx -nologo -v q
-RUNNER="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# The client's test build copies the console runner beside the client, so that Application.StartupPath
+# (the runner's folder) holds the Remote viewers as it does for the real exe.
+RUNNER=tests/ComputerLesseeClient.Tests/bin/Debug/net48/xunit.console.exe
 TESTS=""
 for t in tests/*/*.csproj; do
     name=$(basename "$t" .csproj)
