@@ -291,7 +291,7 @@ namespace Sunny.UI
             timer.Tick += (s, e) =>
             {
                 timer.Dispose();
-                tip.Close();
+                tip.Dispose();
             };
             tip.Show();
             timer.Start();
