@@ -153,7 +153,7 @@ namespace Sunny.UI
     }
 
     /// <summary>A form with 确定 / 取消 at the bottom. 确定 calls CheckData; when it returns true the form
-    /// sets IsOK, DialogResult.OK and closes.</summary>
+    /// closes with DialogResult.OK.</summary>
     public class UIEditForm : UIForm
     {
         protected UIButton btnOK;
@@ -173,7 +173,6 @@ namespace Sunny.UI
             btnOK.Click += (s, e) =>
             {
                 if (!CheckData()) return;
-                IsOK = true;
                 DialogResult = DialogResult.OK;
                 Close();
             };
@@ -183,8 +182,6 @@ namespace Sunny.UI
                 Close();
             };
         }
-
-        public bool IsOK { get; protected set; }
 
         public bool ButtonCancelEnabled
         {

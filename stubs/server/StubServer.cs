@@ -32,7 +32,6 @@ namespace RentalServer
         readonly List<Member> members;
         readonly List<Machine> machines;
         readonly List<Grant> grants = new List<Grant>();
-        readonly List<string> logs = new List<string>();
         readonly Dictionary<string, string> tokens = new Dictionary<string, string>();      // token -> phone
         readonly Dictionary<string, SmsCode> codes = new Dictionary<string, SmsCode>();     // phone|type -> code
         readonly Dictionary<string, PicStream> pics = new Dictionary<string, PicStream>();  // phone|CompID -> stream
@@ -56,7 +55,7 @@ namespace RentalServer
         {
             ApiPrefix = Slash(apiPrefix ?? DefaultApiPrefix);
             UpdatePrefix = Slash(updatePrefix ?? DefaultUpdatePrefix);
-            DataDirectory = dataDirectory ?? FindDataDirectory();
+            DataDirectory = dataDirectory ?? AppDomain.CurrentDomain.BaseDirectory;
             StartTime = Sec(DateTime.Now);
             var seed = JsonConvert.DeserializeObject<Seed>(File.ReadAllText(Path.Combine(DataDirectory, "data.json"), Encoding.UTF8));
             members = seed.Members ?? new List<Member>();
@@ -76,16 +75,6 @@ namespace RentalServer
                 { "GetCompAuth", GetCompAuth }, { "CompAuthDel", CompAuthDel }, { "OpenMachinePic", OpenMachinePic },
                 { "GetMachinePic", GetMachinePic }, { "InsertLog", InsertLog }, { "GetPublicIP", GetPublicIP },
             };
-        }
-
-        static string FindDataDirectory()
-        {
-            var dirs = new List<string>();
-            var asm = typeof(StubServer).Assembly;
-            try { dirs.Add(Path.GetDirectoryName(new Uri(asm.CodeBase).LocalPath)); } catch { }
-            try { dirs.Add(Path.GetDirectoryName(asm.Location)); } catch { }
-            dirs.Add(AppDomain.CurrentDomain.BaseDirectory);
-            return dirs.FirstOrDefault(d => d != null && File.Exists(Path.Combine(d, "data.json"))) ?? AppDomain.CurrentDomain.BaseDirectory;
         }
 
         public void Start()
@@ -143,16 +132,11 @@ namespace RentalServer
         static DateTime Sec(DateTime t) { return new DateTime(t.Ticks - t.Ticks % TimeSpan.TicksPerSecond, t.Kind); }
         static string T(DateTime t) { return t.ToString(Fmt, CultureInfo.InvariantCulture); }
 
-        // Path part of a prefix ("/" or "/x/"), and the prefix as a client would reach it (wildcard host → request host).
+        // Path part of a prefix ("/" or "/x/").
         static string BasePath(string prefix)
         {
             int s = prefix.IndexOf("://", StringComparison.Ordinal) + 3;
             return prefix.Substring(prefix.IndexOf('/', s));
-        }
-        static string PublicBase(string prefix, HttpListenerRequest r)
-        {
-            int s = prefix.IndexOf("://", StringComparison.Ordinal) + 3;
-            return prefix[s] == '+' || prefix[s] == '*' ? r.Url.Scheme + "://" + r.Url.Authority + BasePath(prefix) : prefix;
         }
 
         void ServeUpdate(HttpListenerContext ctx)
@@ -167,7 +151,7 @@ namespace RentalServer
             var body = File.ReadAllBytes(file);
             string ext = Path.GetExtension(name).ToLowerInvariant();
             if (ext == ".xml")
-                body = Utf8.GetBytes(File.ReadAllText(file, Encoding.UTF8).Replace(DefaultUpdatePrefix, PublicBase(UpdatePrefix, ctx.Request)));
+                body = Utf8.GetBytes(File.ReadAllText(file, Encoding.UTF8).Replace(DefaultUpdatePrefix, UpdatePrefix));
             Send(ctx, 200, ext == ".xml" ? "text/xml" : ext == ".txt" ? "text/plain" : "application/octet-stream", body);
         }
 
@@ -288,7 +272,6 @@ namespace RentalServer
         {
             string phone = (S(c, "Phone") ?? "").Trim();
             int type = Val(c, "Type", 0);
-            if (phone.Length != 11 || phone[0] != '1' || !phone.All(char.IsDigit)) throw new ApiError(1, "手机号格式错误");
             if (type == 1 && FindMember(phone) != null) throw new ApiError(1, "该手机号已注册");
             string code = rnd.Next(0, 1000000).ToString("D6");
             codes[phone + "|" + type] = new SmsCode { Value = code, Expires = DateTime.Now.AddMinutes(5) };
@@ -303,7 +286,6 @@ namespace RentalServer
             if (!codes.TryGetValue(phone + "|1", out sent) || sent.Value != code || sent.Expires < DateTime.Now)
                 throw new ApiError(1, "验证码错误");
             if (FindMember(phone) != null) throw new ApiError(1, "该手机号已注册");
-            if (string.IsNullOrEmpty(pwd)) throw new ApiError(1, "请输入密码");
             members.Add(new Member { Phone = phone, Password = pwd, UserName = phone, QQ = "", WeChat = "", AliNick = "" });
             Print("注册 " + phone);
             return null;
@@ -312,11 +294,10 @@ namespace RentalServer
         object Certify(Call c)
         {
             string name = S(c, "CertName"), no = S(c, "CertNo");
-            if (Empty(name) || Empty(no)) throw new ApiError(1, "请填写姓名和身份证号");
             var m = c.M;
-            m.CertName = name.Trim(); m.CertNo = no.Trim(); m.CertId = Guid.NewGuid().ToString("N"); m.CertPassed = false;
+            m.CertName = name; m.CertNo = no; m.CertId = Guid.NewGuid().ToString("N"); m.CertPassed = false;
             string url = "/api/CertifyScan?id=" + m.CertId;
-            Print("认证 " + m.Phone + " 扫码地址 " + PublicBase(ApiPrefix, c.Req).TrimEnd('/') + url);
+            Print("认证 " + m.Phone + " 扫码地址 " + ApiPrefix.TrimEnd('/') + url);
             return new { Url = url };
         }
 
@@ -367,9 +348,7 @@ namespace RentalServer
         object Power(Call c)
         {
             var ids = Ids(c, "CompIDs");
-            int type = Val(c, "Type", -1);
-            if (ids.Length == 0) throw new ApiError(1, "请选择机器");
-            if (type != 0 && type != 1) throw new ApiError(1, "操作类型错误");
+            int type = Val(c, "Type", 0);
             var list = ids.Select(id => InList(c.M, id)).ToList();
             foreach (var x in list) { x.PowerAt = DateTime.Now; x.PowerType = type; x.Online = true; }
             Print((type == 0 ? "开机 " : "重启 ") + c.M.Phone + " " + string.Join(",", ids));
@@ -386,7 +365,6 @@ namespace RentalServer
         {
             var ids = Ids(c, "CompIDs");
             string vip = (S(c, "VIP") ?? "").Trim();
-            if (ids.Length == 0) throw new ApiError(1, "请选择机器");
             if (FindMember(vip) == null) throw new ApiError(1, "会员不存在");
             if (vip == c.M.Phone) throw new ApiError(1, "不能授权给自己");
             var list = ids.Select(id => InList(c.M, id)).ToList();
@@ -405,7 +383,6 @@ namespace RentalServer
         object CompAuthDel(Call c)
         {
             var ids = Val(c, "IDs", new int[0]);
-            if (ids.Length == 0) throw new ApiError(1, "请选择授权记录");
             grants.RemoveAll(g => g.Owner == c.M.Phone && ids.Contains(g.ID));
             return null;
         }
@@ -422,9 +399,7 @@ namespace RentalServer
                     pics.Remove(k);
                 return null;
             }
-            int w = Val(c, "Width", 0), h = Val(c, "Height", 0);
-            if (w < 1 || h < 1 || w > 4096 || h > 4096) throw new ApiError(1, "图片尺寸错误");
-            var ps = new PicStream { Width = w, Height = h, Quality = Math.Max(1, Math.Min(100, Val(c, "Quality", 75))), Interval = Math.Max(1, Val(c, "Interval", 1)) };
+            var ps = new PicStream { Width = Val(c, "Width", 0), Height = Val(c, "Height", 0), Quality = Val(c, "Quality", 75), Interval = Val(c, "Interval", 1) };
             foreach (var id in ids) InList(m, id);
             foreach (var id in ids) pics[m.Phone + "|" + id] = ps;
             return null;
@@ -472,7 +447,6 @@ namespace RentalServer
         {
             string line = "日志 " + c.M.Phone + " " + T(DateTime.Now) + " Type=" + S(c, "Type") + " CompID=" + S(c, "CompID")
                 + " PublicIP=" + S(c, "PublicIP") + " Content=" + S(c, "Content");
-            logs.Add(line);
             Print(line);
             return null;
         }

@@ -76,8 +76,10 @@ namespace ComputerLesseeClient.Tests
         /// <summary>Starts a stand-in server (seeded from dataDir, or the copy beside the tests).</summary>
         protected StubServer Serve(string dataDir, out string api, out string upd)
         {
-            api = "http://127.0.0.1:" + FreePort() + "/";
-            upd = "http://127.0.0.1:" + FreePort() + "/";
+            int apiPort = FreePort(), updPort;
+            while ((updPort = FreePort()) == apiPort) { }
+            api = "http://127.0.0.1:" + apiPort + "/";
+            upd = "http://127.0.0.1:" + updPort + "/";
             var s = new StubServer(api, upd, dataDir) { Output = TextWriter.Synchronized(srv) };
             s.Start();
             servers.Add(s);

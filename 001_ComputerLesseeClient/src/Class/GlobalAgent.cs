@@ -132,16 +132,7 @@ namespace ComputerLesseeClient.Class
                 {
                     stream.Write(data, 0, data.Length);
                 }
-                WebResponse response;
-                try
-                {
-                    response = request.GetResponse();
-                }
-                catch (WebException ex) when (ex.Response != null)
-                {
-                    response = ex.Response;
-                }
-                using (response)
+                using (WebResponse response = request.GetResponse())
                 using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
                 {
                     T result = JsonConvert.DeserializeObject<T>(reader.ReadToEnd());
