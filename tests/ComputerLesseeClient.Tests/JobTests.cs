@@ -200,6 +200,24 @@ namespace ComputerLesseeClient.Tests
         }
 
         [Fact]
+        public void C9_LeavingTheTourStopsTheRefreshAndComingBackResumesIt()
+        {
+            var tour = Page<frmTour>("btnTour");
+            var main = Ui(() => (frmMain)tour.TopLevelControl);
+            var flow = Get<Control>(tour, "uiFlowLayoutPanel1");
+            Func<Image> picture = () => Find<PictureBox>(flow.Controls[0]).Image; // Init rebuilds the panels
+            Action<string> go = button => Ui(() => Call(main, "btn_Click", Get<Control>(main, button), EventArgs.Empty));
+            Until(() => picture() != null, "the first pictures");
+            go("btnComp"); // away and straight back, while the refresh still waits out its interval
+            go("btnTour");
+            Until(() => picture() != null, "pictures after coming back", 12000);
+            go("btnComp");
+            Until(() => !Get<System.ComponentModel.BackgroundWorker>(tour, "workRefreshData").IsBusy, "the refresh to stop", 8000);
+            go("btnTour");
+            Until(() => picture() != null, "pictures after coming back again");
+        }
+
+        [Fact]
         public void C10_MemberInfoShownAndContactsEdited()
         {
             Assert.True(Login(M2));

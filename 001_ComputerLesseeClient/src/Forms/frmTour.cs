@@ -316,8 +316,9 @@ namespace ComputerLesseeClient.Forms
         /// </summary>
         private void WorkRefreshData_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (e.Cancel)
+            if (workRefreshData.CancellationPending)
             {
+                e.Cancel = true;
                 return;
             }
 
@@ -329,8 +330,9 @@ namespace ComputerLesseeClient.Forms
                 System.Threading.Thread.Sleep(DataRefreshInterval * 1000);
             }
 
-            if (e.Cancel)
+            if (workRefreshData.CancellationPending)
             {
+                e.Cancel = true;
                 return;
             }
 
@@ -377,8 +379,15 @@ namespace ComputerLesseeClient.Forms
         /// </summary>
         private void WorkRefreshData_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled)
+            // A cancel that came while the pictures were being fetched counts as well.
+            if (e.Cancelled || workRefreshData.CancellationPending)
             {
+                // Init or btnSet may have opened the pictures again while the cancelled run was
+                // still busy, so they could not start a run themselves.
+                if (IsOpenPic && !this.IsDisposed)
+                {
+                    workRefreshData.RunWorkerAsync(true);
+                }
                 return;
             }
             // This avoids touching panels after the page has been disposed.
@@ -410,7 +419,8 @@ namespace ComputerLesseeClient.Forms
                 }
             }
             // This restarts the worker with false after every run that was not cancelled, which
-            // forms the refresh loop. A cancelled run returns above and ends the loop.
+            // forms the refresh loop. A cancelled run returns above and ends the loop, unless the
+            // pictures were opened again meanwhile.
             workRefreshData.RunWorkerAsync(false);
         }
 
