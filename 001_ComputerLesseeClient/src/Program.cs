@@ -21,7 +21,7 @@ namespace ComputerLesseeClient
 
             // LESSEE_SERVER_URL and LESSEE_UPDATER_URL point a run at another server.
             GlobalObject.ServerUrl = Environment.GetEnvironmentVariable("LESSEE_SERVER_URL") ?? "http://server.example:50001";
-            GlobalObject.AutoUpadterUrl = string.Format("{0}/AutoUpdaterLesseeClient.xml", Environment.GetEnvironmentVariable("LESSEE_UPDATER_URL") ?? "http://server.example:50002");
+            GlobalObject.AutoUpadterUrl = string.Format("{0}/AutoUpdaterLesseeClient.xml", Environment.GetEnvironmentVariable("LESSEE_UPDATER_URL") ?? "https://server.example:50002");
             GlobalObject.Token = "1";
 
             ServerLog.GetPublicIPInvoke();
