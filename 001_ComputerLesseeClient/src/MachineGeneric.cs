@@ -90,6 +90,7 @@ namespace ComputerLesseeClient
 
                 if (hwnd == IntPtr.Zero)
                 {
+                    process.Dispose();
                     return;
                 }
 
@@ -132,6 +133,7 @@ namespace ComputerLesseeClient
                     System.Threading.Thread.Sleep(1000);
                 }
             }
+            process.Dispose();
         }
 
 
@@ -161,7 +163,7 @@ namespace ComputerLesseeClient
             }
 
             string paraVNC = string.Format("--mod=fastcontrol --fastcode={0} --pwd={1}", orayID, pwd);
-            System.Diagnostics.Process.Start(strPath, paraVNC);
+            System.Diagnostics.Process.Start(strPath, paraVNC)?.Dispose();
 
             return true;
         }

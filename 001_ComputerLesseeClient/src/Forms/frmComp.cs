@@ -147,6 +147,7 @@ namespace ComputerLesseeClient.Forms
                 offsetValue = 6;
             }
             e.Graphics.DrawString((e.RowIndex + 1).ToString(System.Globalization.CultureInfo.CurrentUICulture), uiDataGridView1.DefaultCellStyle.Font, brush, e.RowBounds.Location.X + offsetValue, e.RowBounds.Location.Y);
+            brush.Dispose();
         }
 
         private void uiDataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
