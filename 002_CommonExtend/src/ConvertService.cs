@@ -28,9 +28,7 @@ namespace CommonExtend
                 case "system.boolean"://布尔类型
                     return DbType.Boolean;
                 case "system.datetime"://日期类型
-                    // DateTime maps to DbType.String here, not DbType.DateTime, so dates are
-                    // passed as text.
-                    return DbType.String;
+                    return DbType.DateTime;
                 case "system.decimal"://浮点型
                     return DbType.Decimal;
                 case "system.double":
@@ -67,10 +65,9 @@ namespace CommonExtend
             switch (type.FullName.ToLower())
             {
                 case "system.int32":
-                case "system.int64":
-                    // Int64 also maps to INT, so values above Int32.MaxValue will not fit the
-                    // generated column.
                     return "INT";
+                case "system.int64":
+                    return "BIGINT";
                 case "system.boolean":
                     return "BIT";
                 case "system.datetime":
@@ -114,8 +111,7 @@ namespace CommonExtend
         /// <returns></returns>
         public static Guid ConvertToGuid(object obj)
         {
-            // An empty ToString() leaves tmpStr empty and new Guid("") throws FormatException;
-            // only null and DBNull map to Guid.Empty.
+            // Null, DBNull and an empty ToString() map to Guid.Empty.
             string tmpStr = string.Empty;
             if (obj == DBNull.Value || obj == null)
                 return Guid.Empty;
@@ -123,6 +119,8 @@ namespace CommonExtend
             {
                 tmpStr = obj.ToString();
             }
+            if (tmpStr.Length == 0)
+                return Guid.Empty;
             // Any text that is not a valid Guid format throws here.
             return new Guid(tmpStr);
         }
@@ -176,14 +174,16 @@ namespace CommonExtend
             // If start is negative or past the end, the whole string is parsed unchanged.
             if (tmpStr.Length >= start && start >= 0)
             {
-                // A count of -1 or less takes everything from start; for "20240315", start 4 and
-                // count 2 give 3.
+                // A count of -1 or less takes everything from start, and a count that runs past
+                // the end gives 0; for "20240315", start 4 and count 2 give 3.
                 if (count <= -1)
                 {
                     tmpStr = tmpStr.Substring(start);
                 }
-                else
+                else if (start + count <= tmpStr.Length)
                     tmpStr = tmpStr.Substring(start, count);
+                else
+                    return 0;
             }
             int result = 0;
             // Text that is not a plain integer leaves result at 0.
@@ -293,15 +293,17 @@ namespace CommonExtend
                 return decimal.Zero;
             string tmpStr = obj.ToString();
             // Same slicing rules as the int overload: bad start means the whole string, count <=
-            // -1 means to the end, and an overlong count throws.
+            // -1 means to the end, and an overlong count gives zero.
             if (tmpStr.Length >= start && start >= 0)
             {
                 if (count <= -1)
                 {
                     tmpStr = tmpStr.Substring(start);
                 }
-                else
+                else if (start + count <= tmpStr.Length)
                     tmpStr = tmpStr.Substring(start, count);
+                else
+                    return decimal.Zero;
             }
             decimal result = 0.0m;
             // TryParse uses the current culture, so the decimal separator depends on the machine.

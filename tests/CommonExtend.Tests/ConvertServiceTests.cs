@@ -76,14 +76,15 @@ public class ConvertServiceTests
         Assert.Equal(DayOfWeek.Friday, ConvertService.ConvertToEnum<DayOfWeek>("5"));
         Assert.Throws<ArgumentException>(() => ConvertService.ConvertToEnum<DayOfWeek>("Caturday"));
         Assert.Throws<FormatException>(() => ConvertService.ConvertToGuid("not-a-guid"));
+        Assert.Equal(Guid.Empty, ConvertService.ConvertToGuid(""));
     }
 
     [Theory]
     [InlineData(typeof(short), DbType.Int16, "NVARCHAR(4000)")]
-    [InlineData(typeof(long), DbType.Int64, "INT")]
+    [InlineData(typeof(long), DbType.Int64, "BIGINT")]
     [InlineData(typeof(int), DbType.Int32, "INT")]
     [InlineData(typeof(bool), DbType.Boolean, "BIT")]
-    [InlineData(typeof(DateTime), DbType.String, "DATETIME")]
+    [InlineData(typeof(DateTime), DbType.DateTime, "DATETIME")]
     [InlineData(typeof(decimal), DbType.Decimal, "FLOAT")]
     [InlineData(typeof(double), DbType.Double, "FLOAT")]
     [InlineData(typeof(Guid), DbType.Guid, "NVARCHAR(4000)")]
