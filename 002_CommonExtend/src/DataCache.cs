@@ -56,9 +56,12 @@ namespace CommonExtend
        public T GetValue(string key)
        {
           T Result;
-           // Read without taking the lock, while Add, Remove and the clear thread write under it;
-           // a missing key returns default(T).
-           _data.TryGetValue(key, out Result);
+           // Read under the same lock that Add, Remove and the clear thread write under; a missing
+           // key returns default(T).
+           lock (_data)
+           {
+               _data.TryGetValue(key, out Result);
+           }
            return Result;
        }
        /// <summary>

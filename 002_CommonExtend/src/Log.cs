@@ -12,6 +12,7 @@ namespace CommonExtend
     public static class Log
     {
         private static string _logDirectory;
+        private static readonly object _writeLock = new object();
         public static string LogDirectory => _logDirectory;
 
         static Log()
@@ -153,8 +154,8 @@ namespace CommonExtend
         /// <param name="value"></param>
         private static void WriteLogThread(object value)
         {
-            // A new thread for each message means the order of entries is not guaranteed, and
-            // writes that overlap on the same file can fail and be lost silently.
+            // A new thread for each message means the order of entries is not guaranteed; the
+            // writes themselves take turns under _writeLock, so none is lost.
             Thread thread = new Thread(WriteLog);
             thread.Start(value);
         }
@@ -169,7 +170,10 @@ namespace CommonExtend
             try
             {
                 // Exceptions are swallowed so that logging never breaks the caller.
-                Utils.WriteLog(logFileName, value.ToString());
+                lock (_writeLock)
+                {
+                    Utils.WriteLog(logFileName, value.ToString());
+                }
             }
             catch
             {
@@ -184,7 +188,10 @@ namespace CommonExtend
         {
             try
             {
-                Utils.WriteLog(GetCurrentLogName(), value.ToString());
+                lock (_writeLock)
+                {
+                    Utils.WriteLog(GetCurrentLogName(), value.ToString());
+                }
             }
             catch
             {

@@ -73,6 +73,20 @@ public class JobTests
     }
 
     [Fact]
+    public void L2_DataCache_finds_a_present_key_while_another_thread_adds_and_removes()
+    {
+        var cache = new DataCache<string>(false);
+        cache.Add("stay", "v");
+        bool done = false;
+        var writer = new Thread(() => { for (int i = 0; !done; i++) { cache.Add("k" + i % 500, "x"); cache.Remove("k" + (i + 250) % 500); } });
+        writer.Start();
+        int missed = 0;
+        try { for (int n = 0; n < 500000; n++) if (cache.GetValue("stay") != "v") missed++; }
+        finally { done = true; writer.Join(); }
+        Assert.Equal(0, missed);
+    }
+
+    [Fact]
     public void L3_DataTableEx_sorts_sums_groups_and_selects()
     {
         var dt = Orders();
@@ -93,6 +107,16 @@ public class JobTests
         string file = LogToTemp();
         Log.SaveLog("job L4 message");
         Assert.Contains("job L4 message", WaitForText(file, "job L4 message"));
+    }
+
+    [Fact]
+    public void L4_Log_keeps_every_entry_of_messages_saved_together()
+    {
+        string file = LogToTemp();
+        for (int i = 0; i < 200; i++) Log.SaveLog("entry " + i + "\n");
+        long size = Enumerable.Range(0, 200).Sum(i => ("entry " + i + "\n").Length);
+        for (int i = 0; i < 100 && !(File.Exists(file) && new FileInfo(file).Length >= size); i++) Thread.Sleep(50); // no read while they write
+        Assert.Equal(Enumerable.Range(0, 200).Select(i => "entry " + i), File.ReadAllLines(file).OrderBy(l => int.Parse(l.Substring(6))));
     }
 
     [Fact]
