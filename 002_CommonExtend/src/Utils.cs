@@ -366,11 +366,10 @@ namespace CommonExtend
 						string strDeviceType = mo["Description"].ToString();
 						if (strDeviceType.Contains("PCIe"))
 						{
-							// DefaultIPGateway can be null for an adapter, and the cast then
-							// throws into the catch, which returns "" without checking other
-							// adapters.
+							// DefaultIPGateway is null for an adapter without a gateway, which
+							// then has no address to give and the next adapter is checked.
 							String[] ipArr = (string[])mo["DefaultIPGateway"];
-							foreach (string ip in ipArr)
+							foreach (string ip in ipArr ?? new string[0])
 							{
 								//判断IP地址是否是IPv4地址的格式
 								if (Regex.IsMatch(ip, @"^((2[0-4]\d|25[0-5]|[01]?\d\d?)\.){3}(2[0-4]\d|25[0-5]|[01]?\d\d?)$"))

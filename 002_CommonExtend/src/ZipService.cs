@@ -189,20 +189,26 @@ namespace CommonExtend
             var fileName = Path.Combine(Path.GetTempPath(), tempFile);
 
             var outstream = new FileStream(fileName, FileMode.Create, FileAccess.Write);
-            ReadToStreamFromStream(decompressionStream, outstream);
-            outstream.Flush();
-            outstream.Close();
+            try
+            {
+                ReadToStreamFromStream(decompressionStream, outstream);
+                outstream.Flush();
+                outstream.Close();
 
-            decompressionStream.Close();
-            inputMemorySream.Close();
+                decompressionStream.Close();
+                inputMemorySream.Close();
 
-            var set = new DataSet();
-            set.ReadXml(fileName);
-            inputMemorySream.Dispose();
-            decompressionStream.Dispose();
-            outstream.Close();
-            File.Delete(fileName);
-            return set;
+                var set = new DataSet();
+                set.ReadXml(fileName);
+                inputMemorySream.Dispose();
+                decompressionStream.Dispose();
+                return set;
+            }
+            finally
+            {
+                outstream.Close();
+                File.Delete(fileName);
+            }
         }
 
         #region 文本的压缩和解压缩
