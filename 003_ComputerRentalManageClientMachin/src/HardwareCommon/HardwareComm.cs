@@ -142,7 +142,7 @@ namespace HardwareCommon
                                     {
                                         if (computer.Hardware[i].SubHardware[j].Sensors[k].Name == sensorsName)
                                         {
-                                            return computer.Hardware[i].SubHardware[j].Sensors[k].Value.Value;
+                                            return computer.Hardware[i].SubHardware[j].Sensors[k].Value ?? 0;
                                         }
                                     }
                                     else
@@ -168,14 +168,14 @@ namespace HardwareCommon
                                 {
                                     if (computer.Hardware[i].Sensors[j].Name == sensorsName)
                                     {
-                                        return computer.Hardware[i].Sensors[j].Value.Value;
+                                        return computer.Hardware[i].Sensors[j].Value ?? 0;
                                     }
                                 }
                                 else
                                 {
                                     // With no name the first sensor of the matching type is
                                     // returned.
-                                    return computer.Hardware[i].Sensors[j].Value.Value;
+                                    return computer.Hardware[i].Sensors[j].Value ?? 0;
                                 }
                             }
                         }
