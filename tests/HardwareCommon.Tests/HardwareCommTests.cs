@@ -1,4 +1,5 @@
-// Jobs H1 (read sensors) and H2 (names and RAM) through HardwareComm; readings come from this machine.
+// Jobs H1 (read sensors) and H2 (names and RAM) through HardwareComm; readings come from this machine, except in the
+// test that hands HardwareComm sensors without a reading.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
